@@ -46,9 +46,9 @@ public class MazeTests {
         // One cell is 65 pixels; y is flipped, so file y 125 is the bottom row (pixels 195-260).
         Assert.Equal(Color.Black.ToArgb(), picture.GetPixel(92, 222).ToArgb());
         Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(220, 27).ToArgb());
-        Assert.Equal(Color.FromArgb(0x0000FF).ToArgb() | Color.Black.ToArgb(), picture.GetPixel(130, 240).ToArgb());
-        Assert.Equal(Color.FromArgb(0xFF8800).ToArgb() | Color.Black.ToArgb(), picture.GetPixel(40, 65).ToArgb());
-        Assert.Equal(Color.FromArgb(0xCCCCCC).ToArgb() | Color.Black.ToArgb(), picture.GetPixel(65, 40).ToArgb());
+        Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), picture.GetPixel(130, 240).ToArgb());
+        Assert.Equal(Color.FromArgb(255, 136, 0).ToArgb(), picture.GetPixel(40, 65).ToArgb());
+        Assert.Equal(Color.FromArgb(204, 204, 204).ToArgb(), picture.GetPixel(65, 40).ToArgb());
         int green = 0;
         for (int x = 195; x < 260; x++) {
             for (int y = 195; y < 260; y++) {
